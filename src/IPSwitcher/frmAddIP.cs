@@ -79,7 +79,7 @@ namespace IPSwitcher
         {
             // Digits, '.' and backspace get through; any other key is swallowed. Pasted text skips
             // this filter, which is why the Leave handlers check the text again.
-            e.Handled = !System.Text.RegularExpressions.Regex.IsMatch(e.KeyChar.ToString(), "[0-9|\\.|\b]");
+            e.Handled = !System.Text.RegularExpressions.Regex.IsMatch(e.KeyChar.ToString(), "[0-9\\.\b]");
             //只能输入数据
         }
 
@@ -678,8 +678,8 @@ namespace IPSwitcher
             if (cbNetCards.SelectedItem != null)
             {
                 var pro = _ipSwitcher.GetProperty(cbNetCards.SelectedItem.ToString());
-                rbSetIp.Select();
-                rbSetDNS.Select();
+                rbSetIp.Checked = true;
+                rbSetDNS.Checked = true;
                 // GetProperty must return at least one Ip, SubnetMask and Gateway and two Dns
                 // entries, or the indexing below throws.
                 edtIP.Text = pro.Ip[0];
