@@ -62,7 +62,13 @@ namespace IPSwitcher
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            // Enter presses OK while a field keeps the focus; taking it here runs the field's Leave
+            // check, which gives the focus back when the address is bad.
+            btnOK.Focus();
+            if (btnOK.Focused)
+            {
+                DialogResult = DialogResult.OK;
+            }
         }
 
 

@@ -156,10 +156,17 @@ namespace IPSwitcher.Tests
                     seen += f.ActiveControl.Name + ";";
                     field.Text = "";
                 }
+                // Enter presses OK while the field keeps the focus.
+                var ip = f.Get<TextBox>("edtIP");
+                ip.Text = "10.0.0.256";
+                ip.Focus();
+                Assert.Contains("请输入合法的 IP 地址！", DialogDriver.CloseMessageBox(() => f.Get<Button>("btnOK").PerformClick()));
+                seen += f.ActiveControl.Name;
+                ip.Text = "";
                 f.Get<Button>("btnCancel").PerformClick();
             });
 
-            Assert.Equal("edtIP;edtSubnetMask;", seen);
+            Assert.Equal("edtIP;edtSubnetMask;edtIP", seen);
         }
 
         [Fact]
