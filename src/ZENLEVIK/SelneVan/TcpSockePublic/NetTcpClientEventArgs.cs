@@ -38,8 +38,7 @@ namespace ZENLEVIK.SelneVan.TcpSockePublic
         {
             get
             {
-                var rebvBuffer = _revBuffer;
-                return rebvBuffer;
+                return _revBuffer;
             }
         }
     }
