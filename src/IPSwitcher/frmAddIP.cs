@@ -119,7 +119,7 @@ namespace IPSwitcher
                                 }
                                 if (i >= 127 && i <= 191)
                                 {
-                                    edtSubnetMask.Text = @"255.255.0.0"; ;
+                                    edtSubnetMask.Text = @"255.255.0.0";
                                 }
                                 if (i >= 192 && i <= 223)
                                 {
