@@ -96,23 +96,23 @@ namespace IPSwitcher
         {
             // edtIP, edtGateway, edtDns1 and edtDns2 all share this handler, so the field is taken
             // from sender.
-            var edtIP1 = (TextBox)sender;
+            var edtAddress = (TextBox)sender;
                         // A blank field is not checked, so gateway and DNS may be left empty.
-                        if (edtIP1.Text != string.Empty)
+                        if (edtAddress.Text != string.Empty)
                         {//检查是不是 IP 地址
-                            if (!IPSwitcher.IsIP(edtIP1.Text))
+                            if (!IPSwitcher.IsIP(edtAddress.Text))
                             {
                                 MessageBox.Show(@"请输入合法的 IP 地址！", @"提示",
                                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 // Focus goes back to the field so the user cannot leave it holding
                                 // a bad address.
-                                edtIP1.Focus();
-                                edtIP1.SelectAll();
+                                edtAddress.Focus();
+                                edtAddress.SelectAll();
                             }
-                            else if (edtIP1.Name == "edtIP")
+                            else if (edtAddress.Name == "edtIP")
                             {
                                 var i =
-                                    int.Parse(edtIP1.Text.Split(new[] {'.'})[0]);
+                                    int.Parse(edtAddress.Text.Split(new[] {'.'})[0]);
                                 if (i >= 1 && i <= 126)
                                 {
                                     edtSubnetMask.Text = @"255.0.0.0";
