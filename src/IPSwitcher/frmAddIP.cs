@@ -626,52 +626,52 @@ namespace IPSwitcher
         /// </summary>
         public static DialogResult ShowfrmAddIP(bool isEdit, ref Property pro)
         {
-            using (var fTask = new frmAddIP())
+            using (var form = new frmAddIP())
             {
-                fTask.cbNetCards.Items.AddRange(fTask._ipSwitcher.GetNetCards());
+                form.cbNetCards.Items.AddRange(form._ipSwitcher.GetNetCards());
                 if (isEdit)
                 {
-                    fTask.edtName.Text = pro.Name;
+                    form.edtName.Text = pro.Name;
                     // IndexOf gives -1 when the saved adapter is no longer listed, which leaves no
                     // adapter selected.
-                    fTask.cbNetCards.SelectedIndex = fTask.cbNetCards.Items.IndexOf(pro.NetcardName);
-                    fTask.rbAutoIp.Checked = pro.DHCPEnabled;
-                    fTask.rbSetIp.Checked = !pro.DHCPEnabled;
-                    fTask.edtIP.Text = pro.Ip[0];
-                    fTask.edtSubnetMask.Text = pro.SubnetMask[0];
-                    fTask.edtGateway.Text = pro.Gateway[0];
+                    form.cbNetCards.SelectedIndex = form.cbNetCards.Items.IndexOf(pro.NetcardName);
+                    form.rbAutoIp.Checked = pro.DHCPEnabled;
+                    form.rbSetIp.Checked = !pro.DHCPEnabled;
+                    form.edtIP.Text = pro.Ip[0];
+                    form.edtSubnetMask.Text = pro.SubnetMask[0];
+                    form.edtGateway.Text = pro.Gateway[0];
 
-                    fTask.rbAutoDNS.Checked = pro.AutoDNS;
-                    fTask.rbSetDNS.Checked = !pro.AutoDNS;
-                    fTask.edtDns1.Text = pro.AutoDNS ? "" : pro.Dns[0];
-                    fTask.edtDns2.Text = pro.AutoDNS ? "" : pro.Dns[1];
+                    form.rbAutoDNS.Checked = pro.AutoDNS;
+                    form.rbSetDNS.Checked = !pro.AutoDNS;
+                    form.edtDns1.Text = pro.AutoDNS ? "" : pro.Dns[0];
+                    form.edtDns2.Text = pro.AutoDNS ? "" : pro.Dns[1];
 
-                    fTask.proxy_enable.Checked = pro.proxy_enable;
-                    fTask.proxy_disable.Checked = !pro.proxy_enable;
-                    fTask.ed_proxy_ip.Text = pro.proxy_ip;
-                    fTask.ed_proxy_port.Text = pro.proxy_port;
+                    form.proxy_enable.Checked = pro.proxy_enable;
+                    form.proxy_disable.Checked = !pro.proxy_enable;
+                    form.ed_proxy_ip.Text = pro.proxy_ip;
+                    form.ed_proxy_port.Text = pro.proxy_port;
                 }
 
-                var dr = fTask.ShowDialog();
+                var dr = form.ShowDialog();
 
                 pro = new Property();
                 if (dr == DialogResult.OK)
                 {
-                    pro.Name = fTask.edtName.Text;
+                    pro.Name = form.edtName.Text;
                     // Text is empty when no adapter is selected.
-                    pro.NetcardName = fTask.cbNetCards.Text;
-                    pro.DHCPEnabled = fTask.rbAutoIp.Checked;
+                    pro.NetcardName = form.cbNetCards.Text;
+                    pro.DHCPEnabled = form.rbAutoIp.Checked;
                     // Each list gets exactly one entry, and Dns always gets two, even when they
                     // are empty strings.
-                    pro.Ip.AddRange(new[] { fTask.edtIP.Text });
-                    pro.SubnetMask.AddRange(new[] { fTask.edtSubnetMask.Text });
-                    pro.Gateway.AddRange(new[] { fTask.edtGateway.Text });
-                    pro.AutoDNS = fTask.rbAutoDNS.Checked;
-                    pro.Dns.AddRange(new[] { fTask.edtDns1.Text, fTask.edtDns2.Text });
+                    pro.Ip.AddRange(new[] { form.edtIP.Text });
+                    pro.SubnetMask.AddRange(new[] { form.edtSubnetMask.Text });
+                    pro.Gateway.AddRange(new[] { form.edtGateway.Text });
+                    pro.AutoDNS = form.rbAutoDNS.Checked;
+                    pro.Dns.AddRange(new[] { form.edtDns1.Text, form.edtDns2.Text });
 
-                    pro.proxy_enable = fTask.proxy_enable.Checked;
-                    pro.proxy_ip = fTask.ed_proxy_ip.Text;
-                    pro.proxy_port = fTask.ed_proxy_port.Text;
+                    pro.proxy_enable = form.proxy_enable.Checked;
+                    pro.proxy_ip = form.ed_proxy_ip.Text;
+                    pro.proxy_port = form.ed_proxy_port.Text;
                 }
 
                 return dr;
